@@ -1549,8 +1549,9 @@ namespace RalveRia.LabelPrintAPI
         protected static int MM_2_01MM(double mm)
         {
             // Multiplying by 100 must stay in step with the scale unit of 1 that StartJob passes
-            // to the native job.
-            return (int)(mm * 100);
+            // to the native job. The product is rounded, as a plain cast turned 0.29 mm, which is
+            // 28.999... in floating point, into 28.
+            return (int)Math.Round(mm * 100);
         }
     }
 }

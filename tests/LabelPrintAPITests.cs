@@ -182,14 +182,14 @@ namespace RalveRia.LabelPrintAPI.Tests
         {
             string printout = Print(() =>
             {
-                Assert.True(api.DrawLine(1, 2, 3, 4));
+                Assert.True(api.DrawLine(1, 2, 3, 4, 0.29));
                 Assert.True(api.DrawDashLine(1, 2, 3, 4));
                 Assert.True(api.DrawDashLine(1, 2, 3, 4, 0.3, new[] { 1.0, 0.5, 0.2 }, 3));
                 Assert.False(api.DrawDashLine(1, 2, 3, 4, 0.3, new[] { 1.0 }, 2));
                 Assert.False(api.DrawDashLine(1, 2, 3, 4, 0.3, new double[0], 0));
                 Assert.True(api.DrawDashLine4(1, 2, 3, 4, 0.3, 1, 0.5, 0.2, 0.1));
             });
-            Assert.Contains("\nline 100 200 300 400 50 orientation", printout);
+            Assert.Contains("\nline 100 200 300 400 29 orientation", printout);
             Assert.Contains("\ndashline2 100 200 300 400 50 50 25 orientation", printout);
             Assert.Contains("\ndashline 100 200 300 400 30 100 50 20 orientation", printout);
             Assert.Contains("\ndashline4 100 200 300 400 30 100 50 20 10 orientation", printout);
