@@ -259,7 +259,7 @@ int LPAStartJob(int width, int height, int gapLen, int orientation, int scaleUni
     drop_job();
     job_started = 1;
     return job_text_add("job \"%s\" printer \"%s\" width %d height %d gap %d orientation %d scale %d\n",
-                    text_of(jobName), open_printer, width, height, gapLen, orientation, scaleUnit);
+                        text_of(jobName), open_printer, width, height, gapLen, orientation, scaleUnit);
 }
 
 int LPAStartPage(void)
@@ -424,11 +424,13 @@ int LPADrawLine(int x1, int y1, int x2, int y2, int lineWidth)
 static int draw_dash_line(const char *kind, int x1, int y1, int x2, int y2, int lineWidth, const int *dashLen,
                           int dashCount)
 {
-    char dashes[32 * 12] = "";
     int i;
 
-    if (dashLen == NULL || dashCount < 1 || dashCount > 32)
+    if (dashLen == NULL || dashCount < 1)
         return LPA_PARAM_ERROR;
+    char dashes[dashCount * 12 + 1];
+
+    dashes[0] = '\0';
     for (i = 0; i < dashCount; i++)
         sprintf(dashes + strlen(dashes), " %d", dashLen[i]);
     return draw_item("%s %d %d %d %d %d%s", kind, x1, y1, x2, y2, lineWidth, dashes);
