@@ -633,6 +633,14 @@ namespace RalveRia.LabelPrintAPI
         [DllImport("LabelPrintAPI.dll")]
         protected static extern LPA_Result LPADrawIcon(IntPtr hIcon, int x, int y, int width, int height, int threshold);
 
+        /// <summary>
+        /// Deletes a GDI object, here the bitmap handle that DrawBitmap makes from a managed image.
+        /// </summary>
+        /// <param name="hObject">The GDI handle</param>
+        /// <returns>True when the handle was deleted</returns>
+        [DllImport("gdi32.dll")]
+        protected static extern bool DeleteObject(IntPtr hObject);
+
         #endregion
 
         /// <summary>
@@ -1508,8 +1516,17 @@ namespace RalveRia.LabelPrintAPI
         public bool DrawBitmap(Bitmap bitmap, double x, double y, double width, double height, int threshold = 192)
         {
             // GetHbitmap creates a GDI bitmap handle from the managed image. It is passed with a
-            // zero palette handle, so the native side gets no separate palette.
-            return DrawBitmap(bitmap.GetHbitmap(), IntPtr.Zero, x, y, width, height, threshold);
+            // zero palette handle, so the native side gets no separate palette, and is deleted
+            // once the native side has drawn it.
+            IntPtr hBitmap = bitmap.GetHbitmap();
+            try
+            {
+                return DrawBitmap(hBitmap, IntPtr.Zero, x, y, width, height, threshold);
+            }
+            finally
+            {
+                DeleteObject(hBitmap);
+            }
         }
 
         /// <summary>
@@ -1543,8 +1560,7 @@ namespace RalveRia.LabelPrintAPI
 
         /// <summary>
         /// Converts millimetres to the 0.01 mm integers that every native drawing and job call
-        /// takes. The cast truncates toward zero, so 12.345 mm gives 1234 and -0.005 mm gives 0.
-        /// Anything finer than 0.01 mm is dropped, not rounded.
+        /// takes, rounded to the nearest 0.01 mm, so 0.29 mm gives 29 and 12.346 mm gives 1235.
         /// </summary>
         protected static int MM_2_01MM(double mm)
         {

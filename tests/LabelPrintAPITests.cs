@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using Xunit;
@@ -208,6 +209,17 @@ namespace RalveRia.LabelPrintAPI.Tests
                     using (Bitmap bitmap = new Bitmap(8, 8))
                     {
                         Assert.True(api.DrawBitmap(bitmap, 1, 2, 3, 4, 100));
+                    }
+                    // The handle that DrawBitmap makes of a 2000 x 2000 image holds 16 MB until it
+                    // is deleted, so 20 draws that leaked it would hold 320 MB more.
+                    using (Bitmap bitmap = new Bitmap(2000, 2000))
+                    {
+                        long before = Process.GetCurrentProcess().WorkingSet64;
+                        for (int i = 0; i < 20; i++)
+                        {
+                            Assert.True(api.DrawBitmap(bitmap, 1, 2, 3, 4));
+                        }
+                        Assert.InRange(Process.GetCurrentProcess().WorkingSet64 - before, long.MinValue, 100L << 20);
                     }
                     Assert.False(api.DrawBitmap(IntPtr.Zero, IntPtr.Zero, 1, 2, 3, 4));
                 });
