@@ -637,7 +637,7 @@ namespace RalveRia.LabelPrintAPI
         /// Deletes a GDI object, here the bitmap handle that DrawBitmap makes from a managed image.
         /// </summary>
         /// <param name="hObject">The GDI handle</param>
-        /// <returns>True when the handle was deleted</returns>
+        /// <returns>True on Windows when the handle was deleted; DrawBitmap does not read it</returns>
         [DllImport("gdi32.dll")]
         protected static extern bool DeleteObject(IntPtr hObject);
 
