@@ -761,7 +761,7 @@ namespace RalveRia.LabelPrintAPI
                     // The capacity comes straight from the native count from the call just before.
                     // The list can change between the two calls if printers appear or go online.
                     StringBuilder printers = new StringBuilder(printersCount);
-                    printersCount = LPAGetAllPrinters(printers, onlyOnline);
+                    LPAGetAllPrinters(printers, onlyOnline);
                     return printers.ToString();
                 }
             }
@@ -789,7 +789,7 @@ namespace RalveRia.LabelPrintAPI
                 if (printersCount > 0)
                 {
                     StringBuilder printers = new StringBuilder(printersCount);
-                    printersCount = LPAGetSupportedPrinters(printers, onlyOnline);
+                    LPAGetSupportedPrinters(printers, onlyOnline);
                     return printers.ToString();
                 }
             }
